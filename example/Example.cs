@@ -9,8 +9,6 @@ foreach (string id in args[1..])
     ZNet.instance.m_peers.Add(new ZNetPeer { m_uid = long.Parse(id.TrimEnd('-')), m_ready = !id.EndsWith('-') });
 ServerClockMod mod = new ServerClockMod();
 mod.SendMessage("Awake");
+Time.deltaTime = 0.5f;
 for (int frame = 0; frame < 20; frame++)
-{
-    Time.deltaTime = 0.5f;
     mod.SendMessage("Update");
-}
