@@ -1,4 +1,4 @@
-// The host's part: a server with the day fraction and peers given, then the plug-in loaded and twenty frames of 0.5 s.
+// The host's part: a server, its peers, the plug-in loaded, then twenty frames of 0.5 s.
 #:project ../src/ServerClock.csproj
 using UnityEngine;
 using ValhTime;

@@ -25,6 +25,8 @@ public class ServerClockModTests
         ZNet.instance.m_isServer = false;
         mod.SendMessage("Update");
         mod.SendMessage("Update");
+        ZNet.instance = null;
+        mod.SendMessage("Update");
         Assert.Equal(loaded + "2 ShowMessage 1 <size=18>06:00</size>\n1 ShowMessage 1 <size=18>06:00</size>\n", output.ToString());
     }
 }
